@@ -1,0 +1,9 @@
+namespace VelriTo.Forms
+{
+    public enum ExportType
+    {
+        Csv = 1,
+        Text = 2,
+        Html = 3
+    }
+}
