@@ -1,5 +1,5 @@
-using AngleSharp.Dom.Html;
-using AngleSharp.Parser.Html;
+using AngleSharp.Html.Dom;
+using AngleSharp.Html.Parser;
 using HtmlAgilityPack;
 using System;
 using System.Linq;
@@ -40,7 +40,7 @@ namespace VelriTo
             _detail = new Detail() { ASIN = _asin };
             var _parser = new HtmlParser();
             var _host = Globals.DownloadPage(url, InstaRequestType.Detail, "extractMore").ToString();
-            _doc = _parser.Parse(_host);
+            _doc = _parser.ParseDocument(_host);
             document.LoadHtml(_host);
 
             Nodes = document.DocumentNode.SelectNodes(".//div[@class='a-section feature detail-bullets-wrapper bucket']/div[@id='detailBullets_feature_div']/ul/li");

@@ -1,6 +1,6 @@
 using AngleSharp.Dom;
-using AngleSharp.Dom.Html;
-using AngleSharp.Parser.Html;
+using AngleSharp.Html.Dom;
+using AngleSharp.Html.Parser;
 using CsvHelper;
 using CsvHelper.Configuration;
 using VelriTo;
@@ -20,7 +20,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using TeknikLic;
 
 namespace VelriTo
 {
@@ -132,6 +131,8 @@ namespace VelriTo
                     HasHeaderRecord = true,
                     IgnoreBlankLines = true
                 });
+                csv.Read();
+                csv.ReadHeader();
 
                 while (csv.Read())
                 {
@@ -170,10 +171,10 @@ namespace VelriTo
             switch (region)
             {
                 case Region.US:
-                    filepath += "\\dataUS.js";
+                    filepath = Path.Combine(filepath, "dataUS.js");
                     break;
                 case Region.UK:
-                    filepath += "\\dataUK.js";
+                    filepath = Path.Combine(filepath, "dataUK.js");
                     break;
             }
             var data = JsonConvert.DeserializeObject<List<Node>>(new StringBuilder(File.ReadAllText(filepath)).ToString());
@@ -338,7 +339,7 @@ namespace VelriTo
                 foreach (var _product in _products)
                 {
                     csv.WriteField<int>(_product.Rank);
-                    csv.WriteField(_product.NodeName);
+                    csv.WriteField(_product.Category);
                     csv.WriteField(_product.ASIN);
                     csv.WriteField(_product.MainCategory);
                     csv.WriteField(_product.Title);
@@ -503,7 +504,7 @@ namespace VelriTo
                 using (StreamWriter _writer = new StreamWriter(fileName))
                 {
                     CsvWriter csv = new CsvWriter(_writer);
-                    using (IHtmlDocument document = new HtmlParser().Parse(html))
+                    using (IHtmlDocument document = new HtmlParser().ParseDocument(html))
                     {
                         var x = document.QuerySelectorAll("table tr");
                         foreach (var row in x)
@@ -545,7 +546,7 @@ namespace VelriTo
         }
         public static Dictionary<string, string> GetWeight(string html)
         {
-            var body = new HtmlParser().Parse(html);
+            var body = new HtmlParser().ParseDocument(html);
             var tables = body.QuerySelectorAll("table tbody tr.selected,table tbody tr.context-menu-active");
             var nodeValues = new Dictionary<string, string>();
             foreach (var table in tables)
@@ -559,7 +560,7 @@ namespace VelriTo
         }
         public static Dictionary<string, string> GetDimension(string html)
         {
-            var body = new HtmlParser().Parse(html);
+            var body = new HtmlParser().ParseDocument(html);
             var tables = body.QuerySelectorAll("table tbody tr.selected,table tbody tr.context-menu-active");
             var nodeValues = new Dictionary<string, string>();
             foreach (var table in tables)

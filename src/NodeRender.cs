@@ -1,4 +1,3 @@
-using AngleSharp.Extensions;
 using CsvHelper;
 using CsvHelper.Configuration;
 using Dapper;

@@ -1,6 +1,6 @@
 using AngleSharp;
-using AngleSharp.Dom.Html;
-using AngleSharp.Parser.Html;
+using AngleSharp.Html.Dom;
+using AngleSharp.Html.Parser;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
 using System;
@@ -8,7 +8,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Tek;
 
 namespace VelriTo
 {
@@ -138,7 +137,7 @@ namespace VelriTo
                     {
                         HtmlParser parser = new HtmlParser();
 
-                        IHtmlDocument document = parser.Parse(resultsHtml);
+                        IHtmlDocument document = parser.ParseDocument((string)resultsHtml);
 
                         var products = document.QuerySelectorAll("#btfResults ul li");
 

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using System.Windows.Forms;
-using AngleSharp.Dom.Html;
-using AngleSharp.Parser.Html;
+using AngleSharp.Html.Dom;
+using AngleSharp.Html.Parser;
 
 namespace VelriTo
 {
@@ -146,7 +146,7 @@ namespace VelriTo
                     {
                         var parser = new HtmlParser();
 
-                        IHtmlDocument doc = parser.Parse(overlay);
+                        IHtmlDocument doc = parser.ParseDocument((string)overlay);
 
                         var items = doc.QuerySelectorAll("#btfResults ul li");
                         foreach (var item in items)

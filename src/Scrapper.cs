@@ -10,7 +10,6 @@ using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using System.Web;
 using System.Windows.Forms;
-using TeknikLib;
 
 namespace VelriTo
 {

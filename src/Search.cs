@@ -1,6 +1,6 @@
 using AngleSharp.Dom;
-using AngleSharp.Dom.Html;
-using AngleSharp.Parser.Html;
+using AngleSharp.Html.Dom;
+using AngleSharp.Html.Parser;
 using Dapper;
 using System;
 using System.Collections.Generic;
@@ -136,7 +136,7 @@ namespace VelriTo
         public void ParseProducts(string response, string nodeid)
         {
             HtmlParser parser = new HtmlParser();
-            IHtmlDocument document = parser.Parse(response);
+            IHtmlDocument document = parser.ParseDocument(response);
             string nextPageLink = "";
             ParseItem(document, nodeid, out nextPageLink);
             bool IsDone = false;
@@ -147,7 +147,7 @@ namespace VelriTo
                     break;
                 }
                 response = Globals.DownloadPage(nextPageLink, InstaRequestType.Detail, "normal").ToString();
-                IHtmlDocument document2 = parser.Parse(response);
+                IHtmlDocument document2 = parser.ParseDocument(response);
                 ParseItem(document2, nodeid, out nextPageLink);
             }
             while (!IsDone);

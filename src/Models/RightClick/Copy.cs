@@ -1,5 +1,5 @@
 using AngleSharp.Dom;
-using AngleSharp.Parser.Html;
+using AngleSharp.Html.Parser;
 using CsvHelper;
 using System;
 using System.Collections.Generic;
@@ -15,7 +15,7 @@ namespace VelriTo.Models.RightClick
         {
 
             var parser = new HtmlParser();
-            var document = parser.Parse(html);
+            var document = parser.ParseDocument(html);
             var listItems = document.QuerySelectorAll("table #tbprodbody .selected, table #tbprodbody .context-menu-active");
             if (listItems.Length == 0)
             {
@@ -90,7 +90,7 @@ namespace VelriTo.Models.RightClick
         {
 
             var parser = new HtmlParser();
-            var document = parser.Parse(html);
+            var document = parser.ParseDocument(html);
             var listItems = document.QuerySelectorAll("table #tbprodbody .selected td.rankid + td + td, table .context-menu-active td.rankid + td + td");
             if (listItems.Length == 0)
             {
@@ -133,7 +133,7 @@ namespace VelriTo.Models.RightClick
         {
 
             var parser = new HtmlParser();
-            var document = parser.Parse(html);
+            var document = parser.ParseDocument(html);
             var listItems = document.QuerySelectorAll("table #tbprodbody .selected td.rankid + td + td, table .context-menu-active td.rankid + td + td");
             if (listItems.Length == 0)
             {
@@ -177,7 +177,7 @@ namespace VelriTo.Models.RightClick
         {
 
             var parser = new HtmlParser();
-            var document = parser.Parse(html);
+            var document = parser.ParseDocument(html);
             var listItems = document.QuerySelectorAll("table #tbprodbody .selected td.rankid + td + td, table .context-menu-active td.rankid + td + td");
             using (var stream = new MemoryStream())
             {
@@ -258,7 +258,7 @@ namespace VelriTo.Models.RightClick
                     }
                 }
             }
-            return string.Join(" x ", r) + " " + result.ToString().ToLower();
+            return string.Join(" x ", r) + " " + (result == DimensionType.Inch ? "inches" : "cm");
         }
     }
 
@@ -373,18 +373,30 @@ namespace VelriTo.Models.RightClick
 
         public static void ConvertToPounds(string html)
         {
+            ConvertSelected(html, WeightType.Pounds, "Pounds");
         }
 
         public static void ConvertToGrams(string html)
         {
+            ConvertSelected(html, WeightType.Gram, "Grams");
         }
 
         public static void ConvertToKiloGrams(string html)
         {
+            ConvertSelected(html, WeightType.KiloGrams, "Kilograms");
         }
 
         public static void ConvertToOunce(string html)
         {
+            ConvertSelected(html, WeightType.Ounce, "Ounces");
+        }
+
+        private static void ConvertSelected(string html, WeightType type, string unit)
+        {
+            foreach (var weight in Globals.GetWeight(html).Where(x => x.Value.Any(char.IsDigit)))
+            {
+                Globals.Main.SetWeight(weight.Key, new WeightConversion(weight.Value, type).Convert().ToString("0.##") + " " + unit);
+            }
         }
     }
 }
