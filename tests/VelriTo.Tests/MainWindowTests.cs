@@ -97,6 +97,9 @@ namespace VelriTo.Tests
                 Assert.Equal(3, lines.Length);
                 Assert.StartsWith("#,Category,ASIN,Main Category,Title", lines[0]);
                 Assert.DoesNotContain(lines, x => x.Contains("B0TEST0002"));
+                TestSite.WhenOpen("Export File", form => form.Close());
+                new ExportResult().Export(ExportType.Html, file);
+                Assert.Contains("<tr id='trB0TEST0002' style='display:none'><td class='rankid'>2</td><td>Coffee Makers</td>", File.ReadAllText(file));
                 TestSite.Find<Button>(main, "btnClearFilter").PerformClick();
                 Assert.All(grid.Rows.Cast<DataGridViewRow>(), x => Assert.True(x.Visible));
             });
@@ -116,6 +119,32 @@ namespace VelriTo.Tests
                 imported.ImportFile(file);
                 var rows = TestSite.Find<DataGridView>(imported, "dgvResults").Rows.Cast<DataGridViewRow>();
                 Assert.Equal(expected, rows.Select(x => x.Cells.Cast<DataGridViewCell>().Select(c => c.Value.ToString()).ToList()).ToList());
+            });
+        }
+
+
+        [Fact]
+        public void SettingsSaveTheProxiesThatDownloadsUse()
+        {
+            TestSite.OnUi(() =>
+            {
+                var setting = new Setting();
+                setting.Show();
+                TestSite.Find<CheckBox>(setting, "chkUseProxies").Checked = true;
+                TestSite.Find<TextBox>(setting, "txtProxies").Lines = new[] { "127.0.0.1:8080", "127.0.0.2:3128(user|secret)" };
+                TestSite.Find<Button>(setting, "btnSave").PerformClick();
+                try
+                {
+                    Assert.True(Properties.Settings.Default.UseProxies);
+                    var proxies = Globals.Proxies;
+                    Assert.Equal(new[] { "http://127.0.0.1:8080/", "http://127.0.0.2:3128/" }, proxies.Select(x => x.Address.ToString()));
+                    Assert.Equal("secret", ((System.Net.NetworkCredential)proxies[1].Credentials).Password);
+                }
+                finally
+                {
+                    Properties.Settings.Default.UseProxies = false;
+                    Properties.Settings.Default.proxylist = "";
+                }
             });
         }
     }
