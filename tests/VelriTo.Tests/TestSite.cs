@@ -20,7 +20,8 @@ namespace VelriTo.Tests
     public sealed class TestSite : IDisposable
     {
         public readonly int Port;
-        // in its own process, as it is run: Mono's HttpListener stops answering in a process that has used the clipboard
+        // in its own process, as it is run: in the test process, after windows and the clipboard had been used,
+        // Mono's HttpListener stopped answering in about half of the runs
         private readonly Process site;
 
         public TestSite()
@@ -56,8 +57,8 @@ namespace VelriTo.Tests
         private static readonly Form uiHost = StartUiThread();
 
         /// <summary>
-        /// Windows live on one thread with a message loop, as in the program: Mono's WinForms
-        /// hangs when a window is handled from another thread than its own.
+        /// Windows live on one thread with a message loop, as in the program, whichever
+        /// thread xunit runs a test on.
         /// </summary>
         private static Form StartUiThread()
         {
