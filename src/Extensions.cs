@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -31,7 +32,7 @@ namespace VelriTo
         {
             decimal score = new decimal(0);
             decimal rating = new decimal(0);
-            if (decimal.TryParse(detail.Rating, out rating) && rating > 0)
+            if (decimal.TryParse(detail.Rating, NumberStyles.Number, CultureInfo.InvariantCulture, out rating) && rating > 0)
             {
                 decimal ratingScore = rating / 5 * 100;
                 score += ratingScore;
@@ -111,32 +112,33 @@ namespace VelriTo
             return url;
         }
 
-        public static string ToModeURL(this DisplayNode url, Modes mode)
+        public static string ToModeURL(this DisplayNode url, Modes mode, Region region)
         {
             if (url == null)
             {
                 return string.Empty;
             }
             var searchIndex = url.SearchIndex.ToLower();
+            var site = region == Region.UK ? "https://www.amazon.co.uk" : "https://www.amazon.com";
             if (mode == Modes.BestSeller)
             {
-                return "https://www.amazon.com/gp/bestsellers/" + searchIndex + "/" + url.NodeId + "/";
+                return site + "/gp/bestsellers/" + searchIndex + "/" + url.NodeId + "/";
             }
             if (mode == Modes.NewReleases)
             {
-                return "https://www.amazon.com/gp/new-releases/" + searchIndex + "/" + url.NodeId + "/ref=zg_bsnr_nav_1_fashion";
+                return site + "/gp/new-releases/" + searchIndex + "/" + url.NodeId + "/ref=zg_bsnr_nav_1_fashion";
             }
             if (mode == Modes.MoversnShakers)
             {
-                return "https://www.amazon.com/gp/movers-and-shakers/" + searchIndex + "/" + url.NodeId;
+                return site + "/gp/movers-and-shakers/" + searchIndex + "/" + url.NodeId;
             }
             if (mode == Modes.MostWishedFor)
             {
-                return "https://www.amazon.com/gp/most-wished-for/" + searchIndex + "/" + url.NodeId + "/ref=zg_mw_nav_e_1_e";
+                return site + "/gp/most-wished-for/" + searchIndex + "/" + url.NodeId + "/ref=zg_mw_nav_e_1_e";
             }
             if (mode == Modes.MostGifted)
             {
-                return "https://www.amazon.com/gp/most-gifted/" + searchIndex + "/" + url.NodeId + "/ref=zg_mg_nav_m_1_m";
+                return site + "/gp/most-gifted/" + searchIndex + "/" + url.NodeId + "/ref=zg_mg_nav_m_1_m";
             }
             return string.Empty;
         }

@@ -143,7 +143,7 @@ namespace VelriTo
 
         private void SetOffers()
         {
-            var totalOffers = _doc.QuerySelector("#corePriceDisplay_desktop_feature_div > span > span.a-size-small.a-color-price.savingPriceColorOverride.savingsPercentage.a-text-bold");
+            var totalOffers = _doc.QuerySelector("#olp_feature_div > div.a-section.a-spacing-small.a-spacing-top-small > span > a");
             if (totalOffers != null)
             {
                 var n = totalOffers.TextContent.Split(new[] { "from" }, StringSplitOptions.RemoveEmptyEntries)[0];
@@ -166,7 +166,7 @@ namespace VelriTo
                     if (item.InnerText.Contains("Product Dimensions") || item.InnerText.Contains("Package Dimensions"))
                     {
                         int pos = item.InnerText.LastIndexOf(";");
-                        int pos2 = item.InnerText.LastIndexOf("\n");
+                        int pos2 = pos != -1 ? item.InnerText.LastIndexOf("\n", pos) : item.InnerText.LastIndexOf("\n");
                         if (item.InnerText.Contains("pounds") || item.InnerText.Contains("Pounds") || item.InnerText.Contains("kg") || item.InnerText.Contains("Ounces") || item.InnerText.Contains("Grams"))
                         {
                             _detail.Weight = item.InnerText.Substring(pos + 1);

@@ -181,7 +181,7 @@ namespace VelriTo
             return data;
         }
 
-        public static StringBuilder DownloadPage(string url, InstaRequestType type, string e = "normal")
+        public static StringBuilder DownloadPage(string url, InstaRequestType type, string e = "normal", int retries = 3)
         {
             try
             {
@@ -199,8 +199,12 @@ namespace VelriTo
             }
             catch (Exception)
             {
+                if (retries == 0)
+                {
+                    return new StringBuilder();
+                }
                 Thread.Sleep(1500);
-                return DownloadPage(url, type, "normal");
+                return DownloadPage(url, type, e, retries - 1);
             }
         }
         public static int GetPercentage(int current, int total)
@@ -228,12 +232,12 @@ namespace VelriTo
                         var pass = proxy.Substring(proxy.IndexOf("(") + 1);
                         pass = pass.Substring(0, pass.Length - 1);
                         var credentials = pass.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-                        password = credentials[1];
+                        password = credentials.Length > 1 ? credentials[1] : "";
                         userID = credentials[0];
                         proxy = proxy.Substring(0, proxy.IndexOf("("));
                     }
 
-                    var ip = proxy.Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
+                    var ip = Regex.Replace(proxy, @"^\w+://", "").Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
                     WebProxy prox = new WebProxy();
                     if (ip.Count() == 1)
                     {
@@ -286,7 +290,8 @@ namespace VelriTo
                 }
                 prox = prox.Substring(0, start);
             }
-            if (prox.IndexOf(":", 7) > 0)
+            prox = Regex.Replace(prox, @"^\w+://", "");
+            if (prox.IndexOf(":") > 0)
             {
                 var components = prox.Split(':');
                 proxyInfo.Address = components[0].Trim();

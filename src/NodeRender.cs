@@ -45,6 +45,7 @@ namespace VelriTo
                     tableName = "nodesFR";
                     break;
                 default:
+                    tableName = "nodes" + region;
                     break;
             }
             string sql = "select * from " + tableName + " where " + tableName + ".name like @keyword order by level8 == '', level7 ='', level6 ='', level5 ='',level4 ='', level3 ='',level2 ='',level1 =''";

@@ -6,6 +6,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -115,6 +116,7 @@ namespace VelriTo
                 StringBuilder b = Globals.DownloadPage(requestUrl, InstaRequestType.Search, "normal");
 
                 string[] aSplitReq = b.ToString().Split(new string[] { "&&&" }, StringSplitOptions.RemoveEmptyEntries);
+                bool hasResults = false;
 
                 foreach (string strReqResponse in aSplitReq)
                 {
@@ -135,6 +137,7 @@ namespace VelriTo
                     var resultsHtml = jsonResponce?.centerBelowPlus?.data?.value?.ToString();
                     if (resultsHtml != null)
                     {
+                        hasResults = true;
                         HtmlParser parser = new HtmlParser();
 
                         IHtmlDocument document = parser.ParseDocument((string)resultsHtml);
@@ -230,7 +233,7 @@ namespace VelriTo
                                 rating = rArray.Select(x => x.Trim()).FirstOrDefault();
                                 if (!string.IsNullOrEmpty(rating))
                                 {
-                                    objProduct.Rating = Convert.ToDecimal(rating.ToString());
+                                    objProduct.Rating = Convert.ToDecimal(rating.ToString(), CultureInfo.InvariantCulture);
                                 }
                             }
 
@@ -295,7 +298,7 @@ namespace VelriTo
                 }
                 _page++;
 
-                if (Count >= _limit)
+                if (Count >= _limit || !hasResults)
                 {
                     yield break;
                 }

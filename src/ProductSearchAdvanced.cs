@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Newtonsoft.Json;
 using System.Windows.Forms;
@@ -149,6 +150,7 @@ namespace VelriTo
                         IHtmlDocument doc = parser.ParseDocument((string)overlay);
 
                         var items = doc.QuerySelectorAll("#btfResults ul li");
+                        pageCount += items.Length;
                         foreach (var item in items)
                         {
 
@@ -209,7 +211,7 @@ namespace VelriTo
                                 var rating_values = rating.Split(new[] { "out" }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.Trim()).FirstOrDefault();
                                 if (!string.IsNullOrEmpty(rating_values))
                                 {
-                                    product.Rating = Convert.ToDecimal(rating_values);
+                                    product.Rating = Convert.ToDecimal(rating_values, CultureInfo.InvariantCulture);
                                 }
 
                             }
@@ -246,7 +248,6 @@ namespace VelriTo
                                     yield break;
                                 }
                                 index += 1;
-                                pageCount += 1;
                                 yield return product;
                             }
                         }

@@ -5,6 +5,7 @@ using Dapper;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
+using System.Globalization;
 using System.Linq;
 
 namespace VelriTo
@@ -51,11 +52,11 @@ namespace VelriTo
             }
             if (!IsFoundFromBest)
             {
-                string query = "select * from nodesUS where nodesUS.nodeid = @nodeid order by level8 == '', level7 ='', level6 ='', level5 ='',level4 ='', level3 ='',level2 ='',level1 ='' limit 1";
+                string query = "select * from " + GetRegionTableName() + " where nodeid = @nodeid order by level8 == '', level7 ='', level6 ='', level5 ='',level4 ='', level3 ='',level2 ='',level1 ='' limit 1";
                 using (SQLiteConnection conn = new SQLiteConnection(Globals.ConnString))
                 {
                     var node = conn.QueryFirstOrDefault<DisplayNode>(query, new { nodeid });
-                    result = node.ToModeURL(mode);
+                    result = node.ToModeURL(mode, region);
                 }
             }
             return result;
@@ -72,6 +73,9 @@ namespace VelriTo
                 case Region.UK:
                     tablename = "bestsellerUK";
                     break;
+                default:
+                    tablename = "bestseller" + region;
+                    break;
             }
             return tablename;
         }
@@ -86,6 +90,9 @@ namespace VelriTo
                     break;
                 case Region.UK:
                     tablename = "nodesUK";
+                    break;
+                default:
+                    tablename = "nodes" + region;
                     break;
             }
             return tablename;
@@ -237,7 +244,7 @@ namespace VelriTo
                     var splited = rating.Split(new string[] { "out of" }, StringSplitOptions.RemoveEmptyEntries);
                     if (splited.Any())
                     {
-                        decimal.TryParse(splited[0].Trim(), out product.Rating);
+                        decimal.TryParse(splited[0].Trim(), NumberStyles.Number, CultureInfo.InvariantCulture, out product.Rating);
                     }
                 }
                 product.Reviews = 0;

@@ -8,6 +8,13 @@ CREATE TABLE IF NOT EXISTS nodesUK (nodeid TEXT PRIMARY KEY, name TEXT NOT NULL,
     level5 TEXT NOT NULL DEFAULT '', level6 TEXT NOT NULL DEFAULT '', level7 TEXT NOT NULL DEFAULT '', level8 TEXT NOT NULL DEFAULT '');
 CREATE TABLE IF NOT EXISTS bestsellerUS (url TEXT PRIMARY KEY);
 CREATE TABLE IF NOT EXISTS bestsellerUK (url TEXT PRIMARY KEY);
+-- India, Australia and France have no categories here: their tables stay empty.
+CREATE TABLE IF NOT EXISTS nodesIN AS SELECT * FROM nodesUS WHERE 0;
+CREATE TABLE IF NOT EXISTS nodesAU AS SELECT * FROM nodesUS WHERE 0;
+CREATE TABLE IF NOT EXISTS nodesFR AS SELECT * FROM nodesUS WHERE 0;
+CREATE TABLE IF NOT EXISTS bestsellerIN AS SELECT * FROM bestsellerUS WHERE 0;
+CREATE TABLE IF NOT EXISTS bestsellerAU AS SELECT * FROM bestsellerUS WHERE 0;
+CREATE TABLE IF NOT EXISTS bestsellerFR AS SELECT * FROM bestsellerUS WHERE 0;
 
 INSERT OR IGNORE INTO nodesUS (nodeid, name, searchindex, level1) VALUES
     ('172282', 'Electronics', 'electronics', ''),
@@ -41,7 +48,6 @@ INSERT OR IGNORE INTO bestsellerUS (url) VALUES
 INSERT OR IGNORE INTO bestsellerUK (url) VALUES
     ('https://www.amazon.co.uk/Best-Sellers-Electronics-Photo/zgbs/electronics/560798/'),
     ('https://www.amazon.co.uk/Best-Sellers-Electronics-Headphones/zgbs/electronics/4085731/'),
-    ('https://www.amazon.co.uk/Best-Sellers-Electronics-Digital-Cameras/zgbs/electronics/560836/'),
     ('https://www.amazon.co.uk/Best-Sellers-Home-Kitchen/zgbs/kitchen/3146281/'),
     ('https://www.amazon.co.uk/Best-Sellers-Home-Kitchen-Coffee-Machines/zgbs/kitchen/11716551/'),
     ('https://www.amazon.co.uk/Best-Sellers-Home-Kitchen-Cookware/zgbs/kitchen/11052681/'),

@@ -20,7 +20,7 @@ namespace AmazonSite
         public string ASIN, Site, Category, Title, Dimensions, Weight;
         public string[] Nodes;
         public decimal Price, Rating;
-        public int Reviews, SalesRank, RankChange, Offers;
+        public int Reviews, SalesRank, RankChange, Offers, Saving;
         public DateTime Released;
     }
 
@@ -40,7 +40,7 @@ namespace AmazonSite
                     ASIN = f[0], Site = f[1], Nodes = f[2].Split(' '), Category = f[3], Title = f[4],
                     Price = decimal.Parse(f[5], CultureInfo.InvariantCulture), Rating = decimal.Parse(f[6], CultureInfo.InvariantCulture),
                     Reviews = int.Parse(f[7]), SalesRank = int.Parse(f[8]), Released = DateTime.Parse(f[9], CultureInfo.InvariantCulture),
-                    RankChange = int.Parse(f[10]), Dimensions = f[11], Weight = f[12], Offers = int.Parse(f[13])
+                    RankChange = int.Parse(f[10]), Dimensions = f[11], Weight = f[12], Offers = int.Parse(f[13]), Saving = int.Parse(f[14])
                 }).ToList();
         }
 
@@ -183,10 +183,12 @@ namespace AmazonSite
             return "<html><body><h1 id=\"title\">" + Encode(product.Title) + "</h1>"
                 + "<span id=\"acrPopover\" title=\"" + Stars(product) + "\"></span>"
                 + "<span id=\"acrCustomerReviewText\">" + product.Reviews.ToString("N0", CultureInfo.InvariantCulture) + " ratings</span>"
-                + "<div id=\"corePriceDisplay_desktop_feature_div\"><span><span class=\"a-size-small a-color-price savingPriceColorOverride savingsPercentage a-text-bold\">"
-                + product.Offers + " offers from " + Price(product, site) + "</span></span></div>"
+                + (product.Saving == 0 ? "" : "<div id=\"corePriceDisplay_desktop_feature_div\"><span><span class=\"a-size-small a-color-price savingPriceColorOverride savingsPercentage a-text-bold\">-"
+                + product.Saving + "%</span></span></div>")
+                + "<div id=\"olp_feature_div\"><div class=\"a-section a-spacing-small a-spacing-top-small\"><span><a href=\"/gp/offer-listing/" + product.ASIN + "\">New ("
+                + product.Offers + ") from <span class=\"a-color-price\">" + Price(product, site) + "</span></a></span></div></div>"
                 + "<div class=\"a-section feature detail-bullets-wrapper bucket\"><div id=\"detailBullets_feature_div\"><ul>"
-                + "<li><span>Product Dimensions\n:\n</span><span>" + product.Dimensions + "; " + product.Weight + "</span></li>"
+                + "<li><span>Product Dimensions\n:\n</span><span>" + product.Dimensions + "; " + product.Weight + "</span>\n</li>"
                 + "<li><span>ASIN : " + product.ASIN + "</span></li>"
                 + "<li><span>Best Sellers Rank: #" + product.SalesRank + " in " + product.Category + " (See Top 100 in " + product.Category + ")</span></li>"
                 + "</ul></div></div></body></html>";

@@ -31,6 +31,14 @@ namespace VelriTo.Tests
             Assert.Equal("<ul></ul>", Render("no such category", Region.US));
         }
 
+        [Fact]
+        public void RegionsWithoutCategoriesFindNone()
+        {
+            Assert.Equal("<ul></ul>", Render("camping", Region.FR));
+            Assert.Equal("<ul></ul>", Render("camping", Region.IN));
+            Assert.Null(new Search("", Region.AU, Modes.BestSeller, null, TestSite.NewMain()).GetMainCategory("319530011"));
+        }
+
         [Theory]
         [InlineData(Region.US, "12097479011", "Electronics")]
         [InlineData(Region.UK, "4085731", "Electronics & Photo")]

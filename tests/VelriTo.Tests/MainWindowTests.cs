@@ -131,14 +131,16 @@ namespace VelriTo.Tests
                 var setting = new Setting();
                 setting.Show();
                 TestSite.Find<CheckBox>(setting, "chkUseProxies").Checked = true;
-                TestSite.Find<TextBox>(setting, "txtProxies").Lines = new[] { "127.0.0.1:8080", "127.0.0.2:3128(user|secret)" };
+                TestSite.Find<TextBox>(setting, "txtProxies").Lines = new[] { "127.0.0.1:8080", "127.0.0.2:3128(user|secret)", "127.0.0.3:3128(user)", "http://127.0.0.4:8000" };
                 TestSite.Find<Button>(setting, "btnSave").PerformClick();
                 try
                 {
                     Assert.True(Properties.Settings.Default.UseProxies);
                     var proxies = Globals.Proxies;
-                    Assert.Equal(new[] { "http://127.0.0.1:8080/", "http://127.0.0.2:3128/" }, proxies.Select(x => x.Address.ToString()));
+                    Assert.Equal(new[] { "http://127.0.0.1:8080/", "http://127.0.0.2:3128/", "http://127.0.0.3:3128/", "http://127.0.0.4:8000/" }, proxies.Select(x => x.Address.ToString()));
                     Assert.Equal("secret", ((System.Net.NetworkCredential)proxies[1].Credentials).Password);
+                    var info = Globals.GetProxyInfo("http://127.0.0.4:8000");
+                    Assert.Equal(new[] { "127.0.0.4", "8000" }, new[] { info.Address, info.Port });
                 }
                 finally
                 {

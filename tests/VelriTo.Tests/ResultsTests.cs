@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using VelriTo.Models.RightClick;
 using Xunit;
 
 namespace VelriTo.Tests
@@ -43,6 +45,15 @@ namespace VelriTo.Tests
                 new Filter { Column = "Reviews", Condition = "Greater Than", Value = "500" },
             });
             Assert.Equal("B0TEST0001", kept.Single().ASIN);
+        }
+
+        [Theory]
+        [InlineData("0.25 kg", WeightType.Gram, "250")]
+        [InlineData("2 lbs", WeightType.Ounce, "32")]
+        [InlineData("8 oz", WeightType.Pounds, "0.5")]
+        public void WeightConversionReadsShortUnits(string weight, WeightType to, string converted)
+        {
+            Assert.Equal(converted, new WeightConversion(weight, to).Convert().ToString("0.##", CultureInfo.InvariantCulture));
         }
 
         [Fact]

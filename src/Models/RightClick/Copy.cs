@@ -289,6 +289,9 @@ namespace VelriTo.Models.RightClick
             d.Add("Pounds", WeightType.Pounds);
             d.Add("Kilogram", WeightType.KiloGrams);
             d.Add("Ounce", WeightType.Ounce);
+            d.Add("kg", WeightType.KiloGrams);
+            d.Add("lb", WeightType.Pounds);
+            d.Add("oz", WeightType.Ounce);
             d.Add("g", WeightType.Gram);
             foreach (var p in d)
             {
