@@ -38,7 +38,7 @@ namespace VelriTo
 
         private string GetNodeURL(string nodeid)
         {
-            string querybest = "select url from bestseller" + region.ToString() + " where url like @pattern limit 1";
+            string querybest = "select url from " + GetBestsellerTableName() + " where url like @pattern limit 1";
             bool IsFoundFromBest = false;
             string result = string.Empty;
             using (SQLiteConnection conn = new SQLiteConnection(Globals.ConnString))

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -127,10 +125,7 @@ namespace VelriTo.Tests
         [Fact]
         public void ADownloadThatKeepsFailingEndsTheSearch()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Settings.Default["SiteAddress"] = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
+            Settings.Default["SiteAddress"] = "http://127.0.0.1:" + TestSite.FreePort() + "/";
             try
             {
                 var search = Task.Run(() => new ProductAjaxSearch("headphones", 1, "0", Region.US).SearchProductAjax().ToList());

@@ -26,10 +26,7 @@ namespace VelriTo.Tests
 
         public TestSite()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            Port = FreePort();
             site = Process.Start(new ProcessStartInfo("mono", "AmazonSite.exe " + Port) { UseShellExecute = false, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory });
             for (var tries = 0; ; tries++)
             {
@@ -46,6 +43,18 @@ namespace VelriTo.Tests
             Settings.Default["SiteAddress"] = "http://127.0.0.1:" + Port + "/";
             Settings.Default.UseProxies = false;
             Program.CreateDatabase();
+        }
+
+        /// <summary>
+        /// A loopback port that nothing listens on.
+        /// </summary>
+        public static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         public void Dispose()
