@@ -28,7 +28,7 @@ namespace VelriTo
             return false;
         }
 
-        public static string OpporutinitiesScore(this Detail detail)
+        public static string OpportunitiesScore(this Detail detail)
         {
             decimal score = new decimal(0);
             decimal rating = new decimal(0);

@@ -69,7 +69,7 @@ namespace VelriTo
             SetDimensions();
             ShippingWeight();
             SetFBASize();
-            _detail.Opportunites = _detail.OpporutinitiesScore();
+            _detail.Opportunites = _detail.OpportunitiesScore();
             return _detail;
         }
 
