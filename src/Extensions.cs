@@ -80,10 +80,10 @@ namespace VelriTo
             }
         }
 
-        public static int SafeInt(this string foo)
+        public static int SafeInt(this string text)
         {
             int value = 0;
-            int.TryParse(foo, out value);
+            int.TryParse(text, out value);
             return value;
         }
 
@@ -112,33 +112,33 @@ namespace VelriTo
             return url;
         }
 
-        public static string ToModeURL(this DisplayNode url, Modes mode, Region region)
+        public static string ToModeURL(this DisplayNode node, Modes mode, Region region)
         {
-            if (url == null)
+            if (node == null)
             {
                 return string.Empty;
             }
-            var searchIndex = url.SearchIndex.ToLower();
+            var searchIndex = node.SearchIndex.ToLower();
             var site = region == Region.UK ? "https://www.amazon.co.uk" : "https://www.amazon.com";
             if (mode == Modes.BestSeller)
             {
-                return site + "/gp/bestsellers/" + searchIndex + "/" + url.NodeId + "/";
+                return site + "/gp/bestsellers/" + searchIndex + "/" + node.NodeId + "/";
             }
             if (mode == Modes.NewReleases)
             {
-                return site + "/gp/new-releases/" + searchIndex + "/" + url.NodeId + "/ref=zg_bsnr_nav_1_fashion";
+                return site + "/gp/new-releases/" + searchIndex + "/" + node.NodeId + "/ref=zg_bsnr_nav_1_fashion";
             }
             if (mode == Modes.MoversnShakers)
             {
-                return site + "/gp/movers-and-shakers/" + searchIndex + "/" + url.NodeId;
+                return site + "/gp/movers-and-shakers/" + searchIndex + "/" + node.NodeId;
             }
             if (mode == Modes.MostWishedFor)
             {
-                return site + "/gp/most-wished-for/" + searchIndex + "/" + url.NodeId + "/ref=zg_mw_nav_e_1_e";
+                return site + "/gp/most-wished-for/" + searchIndex + "/" + node.NodeId + "/ref=zg_mw_nav_e_1_e";
             }
             if (mode == Modes.MostGifted)
             {
-                return site + "/gp/most-gifted/" + searchIndex + "/" + url.NodeId + "/ref=zg_mg_nav_m_1_m";
+                return site + "/gp/most-gifted/" + searchIndex + "/" + node.NodeId + "/ref=zg_mg_nav_m_1_m";
             }
             return string.Empty;
         }
