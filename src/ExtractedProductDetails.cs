@@ -19,7 +19,7 @@ namespace VelriTo
         private IHtmlDocument _doc;
         private Detail _detail;
         private HtmlDocument document = new HtmlDocument();
-        HtmlNodeCollection Nodes, Nodes2;
+        HtmlNodeCollection Nodes, RankNodes;
         public ProductDetail(string asin, Region region)
         {
             _asin = asin;
@@ -39,23 +39,23 @@ namespace VelriTo
             }
             _detail = new Detail() { ASIN = _asin };
             var _parser = new HtmlParser();
-            var _host = Globals.DownloadPage(url, InstaRequestType.Detail, "extractMore").ToString();
-            _doc = _parser.ParseDocument(_host);
-            document.LoadHtml(_host);
+            var _html = Globals.DownloadPage(url, InstaRequestType.Detail, "extractMore").ToString();
+            _doc = _parser.ParseDocument(_html);
+            document.LoadHtml(_html);
 
             Nodes = document.DocumentNode.SelectNodes(".//div[@class='a-section feature detail-bullets-wrapper bucket']/div[@id='detailBullets_feature_div']/ul/li");
             if (Nodes == null)
             {
                 Nodes = document.DocumentNode.SelectNodes(".//table[@class='a-keyvalue prodDetTable']/tr");
             }
-            Nodes2 = document.DocumentNode.SelectNodes(".//div[@class='a-section feature detail-bullets-wrapper bucket']/ul/li");
+            RankNodes = document.DocumentNode.SelectNodes(".//div[@class='a-section feature detail-bullets-wrapper bucket']/ul/li");
             try
             {
                 foreach (var item in Nodes)
                 {
                     if (item.InnerText.Contains("Best Sellers Rank"))
                     {
-                        Nodes2 = Nodes;
+                        RankNodes = Nodes;
                         break;
                     }
                 }
@@ -79,7 +79,7 @@ namespace VelriTo
             _detail.Rank = "not-extracted";
             try
             {
-                foreach (var item in Nodes2)
+                foreach (var item in RankNodes)
                 {
                     if (item.InnerText.Contains("Best Sellers Rank"))
                     {

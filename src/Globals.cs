@@ -181,13 +181,13 @@ namespace VelriTo
             return data;
         }
 
-        public static StringBuilder DownloadPage(string url, InstaRequestType type, string e = "normal", int retries = 3)
+        public static StringBuilder DownloadPage(string url, InstaRequestType type, string mode = "normal", int retries = 3)
         {
             try
             {
                 string webPage;
                 var request = new Request();
-                if (e == "normal")
+                if (mode == "normal")
                 {
                     webPage = request.GetWebPageData(url, Properties.Settings.Default.UseProxies, type).Result;
                 }
@@ -204,7 +204,7 @@ namespace VelriTo
                     return new StringBuilder();
                 }
                 Thread.Sleep(1500);
-                return DownloadPage(url, type, e, retries - 1);
+                return DownloadPage(url, type, mode, retries - 1);
             }
         }
         public static int GetPercentage(int current, int total)
@@ -219,9 +219,9 @@ namespace VelriTo
         {
             get
             {
-                var s = Properties.Settings.Default.proxylist.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                var lines = Properties.Settings.Default.proxylist.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
                 List<WebProxy> proxies = new List<WebProxy>();
-                foreach (var item in s)
+                foreach (var item in lines)
                 {
                     var proxy = item;
                     string password = "";
@@ -511,8 +511,8 @@ namespace VelriTo
                     CsvWriter csv = new CsvWriter(_writer);
                     using (IHtmlDocument document = new HtmlParser().ParseDocument(html))
                     {
-                        var x = document.QuerySelectorAll("table tr");
-                        foreach (var row in x)
+                        var rows = document.QuerySelectorAll("table tr");
+                        foreach (var row in rows)
                         {
                             if (row.HasAttribute("style") && row.Attributes["style"].Value.Contains("none"))
                             {
@@ -542,22 +542,22 @@ namespace VelriTo
         }
         public static string GetNumberFromString(string text)
         {
-            string opportunites = "";
-            foreach (Match Matching in Regex.Matches(text, @"\d+"))
+            string digits = "";
+            foreach (Match match in Regex.Matches(text, @"\d+"))
             {
-                opportunites += Matching?.ToString();
+                digits += match?.ToString();
             }
-            return opportunites;
+            return digits;
         }
         public static Dictionary<string, string> GetWeight(string html)
         {
             var body = new HtmlParser().ParseDocument(html);
-            var tables = body.QuerySelectorAll("table tbody tr.selected,table tbody tr.context-menu-active");
+            var rows = body.QuerySelectorAll("table tbody tr.selected,table tbody tr.context-menu-active");
             var nodeValues = new Dictionary<string, string>();
-            foreach (var table in tables)
+            foreach (var row in rows)
             {
-                var tds = table.QuerySelectorAll("td");
-                var key = table.Id.Substring(2);
+                var tds = row.QuerySelectorAll("td");
+                var key = row.Id.Substring(2);
                 var value = tds.ElementAt(9).TextContent;
                 nodeValues[key] = value;
             }
@@ -566,12 +566,12 @@ namespace VelriTo
         public static Dictionary<string, string> GetDimension(string html)
         {
             var body = new HtmlParser().ParseDocument(html);
-            var tables = body.QuerySelectorAll("table tbody tr.selected,table tbody tr.context-menu-active");
+            var rows = body.QuerySelectorAll("table tbody tr.selected,table tbody tr.context-menu-active");
             var nodeValues = new Dictionary<string, string>();
-            foreach (var table in tables)
+            foreach (var row in rows)
             {
-                var tds = table.QuerySelectorAll("td");
-                var key = table.Id.Substring(2);
+                var tds = row.QuerySelectorAll("td");
+                var key = row.Id.Substring(2);
                 var value = tds.ElementAt(13).TextContent;
                 nodeValues[key] = value;
             }

@@ -54,10 +54,10 @@ namespace VelriTo
 
                 Nodes = conn.Query<DisplayNode>(sql, new { keyword = "%" + keyword + "%" }).ToList();
             }
-            var dd = Nodes.SelectMany(x => new string[] { x.Level1, x.Level2, x.Level3, x.Level4, x.Level5, x.Level6, x.Level7, x.Level8 });
-            if (dd != null && dd.Any())
+            var levelIds = Nodes.SelectMany(x => new string[] { x.Level1, x.Level2, x.Level3, x.Level4, x.Level5, x.Level6, x.Level7, x.Level8 });
+            if (levelIds != null && levelIds.Any())
             {
-                var ids = string.Join(",", dd.Where(x => x.Trim().Any()));
+                var ids = string.Join(",", levelIds.Where(x => x.Trim().Any()));
                 sql = "select * from " + tableName + " where " + tableName + ".nodeid in (" + ids + ")";
                 using (var conn = new SQLiteConnection(Globals.ConnString))
                 {
@@ -75,9 +75,9 @@ namespace VelriTo
             {
                 if (!alreadyRendered.Any(x => x == node.NodeId))
                 {
-                    var leveles = new string[] { node.Level8, node.Level7, node.Level6, node.Level5, node.Level4, node.Level3, node.Level2, node.Level1 , node.NodeId}.ToList();
+                    var levels = new string[] { node.Level8, node.Level7, node.Level6, node.Level5, node.Level4, node.Level3, node.Level2, node.Level1 , node.NodeId}.ToList();
 
-                    var list = leveles.Where(x => x.Trim().Length > 0).ToList();
+                    var list = levels.Where(x => x.Trim().Length > 0).ToList();
                     if (list != null && list.Count > 0)
                     {
                         list.ForEach(x => { alreadyRendered.Add(x); });

@@ -266,24 +266,24 @@ namespace VelriTo
                             objProduct.Opportunites = "not-extracted";
                             if (_extractMore)
                             {
-                                var DFData = new ProductDetail(objProduct.ASIN, _region).GetProductDetail();
-                                if (DFData.ShipBy != null)
+                                var detail = new ProductDetail(objProduct.ASIN, _region).GetProductDetail();
+                                if (detail.ShipBy != null)
                                 {
-                                    objProduct.ShipBy = DFData.ShipBy;
+                                    objProduct.ShipBy = detail.ShipBy;
                                 }
-                                if (DFData.Rank != null)
+                                if (detail.Rank != null)
                                 {
                                     int rank = 0;
-                                    if (int.TryParse(DFData.Rank, out rank))
+                                    if (int.TryParse(detail.Rank, out rank))
                                     {
                                         objProduct.Rank = rank;
                                     }
                                 }
-                                if (!string.IsNullOrEmpty(DFData.ShipBy))
+                                if (!string.IsNullOrEmpty(detail.ShipBy))
                                 {
-                                    objProduct.ShipBy = DFData.ShipBy;
+                                    objProduct.ShipBy = detail.ShipBy;
                                 }
-                                objProduct.MainCategory = DFData.MainCategory;
+                                objProduct.MainCategory = detail.MainCategory;
                             }                           
 
 

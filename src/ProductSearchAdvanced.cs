@@ -141,13 +141,13 @@ namespace VelriTo
                     {
                         _QID = Convert.ToInt32(qid);
                     }
-                    var overlay = json?.centerBelowPlus?.data?.value?.ToString();
+                    var resultsHtml = json?.centerBelowPlus?.data?.value?.ToString();
 
-                    if (overlay != null)
+                    if (resultsHtml != null)
                     {
                         var parser = new HtmlParser();
 
-                        IHtmlDocument doc = parser.ParseDocument((string)overlay);
+                        IHtmlDocument doc = parser.ParseDocument((string)resultsHtml);
 
                         var items = doc.QuerySelectorAll("#btfResults ul li");
                         pageCount += items.Length;
@@ -322,9 +322,9 @@ namespace VelriTo
 
 
 
-                bool curOK1 = CompareByStartPrice(product.SalePrice, _priceRange.StartPrice);
-                bool curOK2 = CompareByEndPrice(product.SalePrice, _priceRange.EndPrice);
-                OK = curOK1 && curOK2;
+                bool aboveStart = CompareByStartPrice(product.SalePrice, _priceRange.StartPrice);
+                bool belowEnd = CompareByEndPrice(product.SalePrice, _priceRange.EndPrice);
+                OK = aboveStart && belowEnd;
 
             }
 

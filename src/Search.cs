@@ -154,8 +154,8 @@ namespace VelriTo
                     break;
                 }
                 response = Globals.DownloadPage(nextPageLink, InstaRequestType.Detail, "normal").ToString();
-                IHtmlDocument document2 = parser.ParseDocument(response);
-                ParseItem(document2, nodeid, out nextPageLink);
+                IHtmlDocument nextDocument = parser.ParseDocument(response);
+                ParseItem(nextDocument, nodeid, out nextPageLink);
             }
             while (!IsDone);
         }

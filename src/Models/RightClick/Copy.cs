@@ -245,16 +245,16 @@ namespace VelriTo.Models.RightClick
             }
             var splitext = text.Split(new[] { "x", "inches", "cm" }, StringSplitOptions.RemoveEmptyEntries);
             var r = new List<string>();
-            foreach (var dd in d)
+            foreach (var unit in d)
             {
-                if (text.IndexOf(dd.Key, StringComparison.CurrentCultureIgnoreCase) != -1)
+                if (text.IndexOf(unit.Key, StringComparison.CurrentCultureIgnoreCase) != -1)
                 {
                     foreach (var sp in splitext)
                     {
                         decimal n;
                         decimal.TryParse(sp, out n);
-                        decimal cmtoin = n * dd.Value;
-                        r.Add(cmtoin.ToString());
+                        decimal converted = n * unit.Value;
+                        r.Add(converted.ToString());
                     }
                 }
             }
