@@ -30,8 +30,8 @@ namespace VelriTo
 
         public static string OpportunitiesScore(this Detail detail)
         {
-            decimal score = new decimal(0);
-            decimal rating = new decimal(0);
+            decimal score = 0m;
+            decimal rating = 0m;
             if (decimal.TryParse(detail.Rating, NumberStyles.Number, CultureInfo.InvariantCulture, out rating) && rating > 0)
             {
                 decimal ratingScore = rating / 5 * 100;

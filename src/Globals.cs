@@ -177,8 +177,7 @@ namespace VelriTo
                     filepath = Path.Combine(filepath, "dataUK.js");
                     break;
             }
-            var data = JsonConvert.DeserializeObject<List<Node>>(new StringBuilder(File.ReadAllText(filepath)).ToString());
-            return data;
+            return JsonConvert.DeserializeObject<List<Node>>(File.ReadAllText(filepath));
         }
 
         public static StringBuilder DownloadPage(string url, InstaRequestType type, string mode = "normal", int retries = 3)
@@ -213,7 +212,7 @@ namespace VelriTo
             {
                 return 100;
             }
-            return (int)((decimal)current / (decimal)total * 100);
+            return (int)((decimal)current / total * 100);
         }
         public static List<WebProxy> Proxies
         {
@@ -238,7 +237,7 @@ namespace VelriTo
                     }
 
                     var ip = Regex.Replace(proxy, @"^\w+://", "").Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
-                    WebProxy prox = new WebProxy();
+                    WebProxy prox;
                     if (ip.Count() == 1)
                     {
                         prox = new WebProxy(ip[0]);
@@ -404,11 +403,11 @@ namespace VelriTo
             {
                 case "Contains":
                     _products = _products
-                        .Where(x => (x.Title).Contains(filter.Value)).ToList();
+                        .Where(x => x.Title.Contains(filter.Value)).ToList();
                     break;
                 case "Not Contain":
                     _products = _products
-                        .Where(x => !(x.Title).Contains(filter.Value)).ToList();
+                        .Where(x => !x.Title.Contains(filter.Value)).ToList();
                     break;
                 default:
                     break;
@@ -420,11 +419,11 @@ namespace VelriTo
             {
                 case "Contains":
                     _products = _products
-                        .Where(x => (x.Category).Contains(filter.Value)).ToList();
+                        .Where(x => x.Category.Contains(filter.Value)).ToList();
                     break;
                 case "Not Contain":
                     _products = _products
-                        .Where(x => !(x.Category).Contains(filter.Value)).ToList();
+                        .Where(x => !x.Category.Contains(filter.Value)).ToList();
                     break;
                 default:
                     break;
@@ -432,7 +431,7 @@ namespace VelriTo
         }
         private static void FilterSalesPrice(ref List<Product> _products, Filter filter)
         {
-            decimal dval = new decimal(0);
+            decimal dval = 0m;
             decimal.TryParse(filter.Value, out dval);
             decimal price;
             switch (filter.Condition)
@@ -455,17 +454,17 @@ namespace VelriTo
         }
         private static void FilterRating(ref List<Product> _products, Filter filter)
         {
-            decimal dval = new decimal(0);
+            decimal dval = 0m;
             decimal.TryParse(filter.Value, out dval);
             switch (filter.Condition)
             {
                 case "Less Than":
                     _products = _products
-                        .Where(x => (x.Rating) < dval).ToList();
+                        .Where(x => x.Rating < dval).ToList();
                     break;
                 case "Greater Than":
                     _products = _products
-                        .Where(x => (x.Rating) > dval).ToList();
+                        .Where(x => x.Rating > dval).ToList();
                     break;
                 case "Equal To":
                     _products = _products
@@ -477,17 +476,17 @@ namespace VelriTo
         }
         private static void FilterReview(ref List<Product> _products, Filter filter)
         {
-            decimal dval = new decimal(0);
+            decimal dval = 0m;
             decimal.TryParse(filter.Value, out dval);
             switch (filter.Condition)
             {
                 case "Less Than":
                     _products = _products
-                        .Where(x => (x.Reviews) < dval).ToList();
+                        .Where(x => x.Reviews < dval).ToList();
                     break;
                 case "Greater Than":
                     _products = _products
-                        .Where(x => (x.Reviews) > dval).ToList();
+                        .Where(x => x.Reviews > dval).ToList();
                     break;
                 case "Equal To":
                     _products = _products

@@ -233,7 +233,7 @@ namespace VelriTo
                                 rating = rArray.Select(x => x.Trim()).FirstOrDefault();
                                 if (!string.IsNullOrEmpty(rating))
                                 {
-                                    objProduct.Rating = Convert.ToDecimal(rating.ToString(), CultureInfo.InvariantCulture);
+                                    objProduct.Rating = Convert.ToDecimal(rating, CultureInfo.InvariantCulture);
                                 }
                             }
 

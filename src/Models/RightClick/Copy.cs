@@ -232,8 +232,8 @@ namespace VelriTo.Models.RightClick
         {
             var d = new Dictionary<string, decimal>()
             {
-                { "inches", (decimal)2.54},
-                { "cm", (decimal)0.393701}
+                { "inches", 2.54m},
+                { "cm", 0.393701m}
             };
 
 
@@ -319,8 +319,8 @@ namespace VelriTo.Models.RightClick
                         switch (result)
                         {
                             case WeightType.Pounds: { return weight; }
-                            case WeightType.KiloGrams: { return weight * (decimal)0.453592; }
-                            case WeightType.Gram: { return weight * (decimal)453.592; }
+                            case WeightType.KiloGrams: { return weight * 0.453592m; }
+                            case WeightType.Gram: { return weight * 453.592m; }
                             case WeightType.Ounce: { return weight * 16; }
                         }
                         break;
@@ -329,10 +329,10 @@ namespace VelriTo.Models.RightClick
                     {
                         switch (result)
                         {
-                            case WeightType.KiloGrams: { return weight * (decimal)0.001; }
+                            case WeightType.KiloGrams: { return weight * 0.001m; }
                             case WeightType.Gram: { return weight; }
-                            case WeightType.Ounce: { return weight * (decimal)0.035274; }
-                            case WeightType.Pounds: { return weight * (decimal)0.00220462; }
+                            case WeightType.Ounce: { return weight * 0.035274m; }
+                            case WeightType.Pounds: { return weight * 0.00220462m; }
                         }
                         break;
                     }
@@ -340,10 +340,10 @@ namespace VelriTo.Models.RightClick
                     {
                         switch (result)
                         {
-                            case WeightType.Pounds: { return weight * (decimal)2.20462; }
+                            case WeightType.Pounds: { return weight * 2.20462m; }
                             case WeightType.Gram: { return weight * 1000; }
                             case WeightType.KiloGrams: { return weight; }
-                            case WeightType.Ounce: { return weight * (decimal)35.274; }
+                            case WeightType.Ounce: { return weight * 35.274m; }
                         }
                         break;
                     }
@@ -352,9 +352,9 @@ namespace VelriTo.Models.RightClick
                         switch (result)
                         {
                             case WeightType.Ounce: { return weight; }
-                            case WeightType.Gram: { return weight * (decimal)28.3495; }
-                            case WeightType.KiloGrams: { return weight * (decimal)0.0283495; }
-                            case WeightType.Pounds: { return weight * (decimal)0.0625; }
+                            case WeightType.Gram: { return weight * 28.3495m; }
+                            case WeightType.KiloGrams: { return weight * 0.0283495m; }
+                            case WeightType.Pounds: { return weight * 0.0625m; }
                         }
                         break;
                     }
@@ -364,8 +364,7 @@ namespace VelriTo.Models.RightClick
 
         private static decimal GetNumber(string text)
         {
-            decimal n;
-            n = 0;
+            decimal n = 0;
             var split = text.Split(new[] { " " }, StringSplitOptions.RemoveEmptyEntries);
             if (split.Any())
             {
