@@ -10,7 +10,6 @@ using System.Drawing;
 using System.Net.Http;
 using System.Web;
 using System.Windows.Forms;
-using HtmlAgilityPack;
 
 namespace VelriTo
 {
